@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace menuviewer_dl
 {

@@ -36,6 +36,9 @@ namespace menuviewer_dl
             {
                 string RecentRssUrl;
                 RecentRssUrl = Environment.Is64BitOperatingSystem ? URL_RUNTIME_X64 : URL_RUNTIME_X86;
+                // 設定ファイルの RssUrl があれば更新サーバーを置き換える
+                if (!string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["RssUrl"]))
+                    RecentRssUrl = System.Configuration.ConfigurationManager.AppSettings["RssUrl"];
                 string sPath1 = null;
 
                 // **************************************************
@@ -112,6 +115,8 @@ namespace menuviewer_dl
                         MessageBox.Show("ファイルのダウンロードに失敗またはキャンセルされました。\r\n再度お試しください。", mdlConst.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
+                    // 次回の更新確認のためにRSSを保存
+                    new WebClient().DownloadFile(RecentRssUrl, mdlConst.LOCAL_RSSFILE);
                     return true;
                 }
                 if (!mdlFunc.GetRuntimeDll(ref sPath1)) // ランタイムがない

@@ -59,8 +59,13 @@ namespace Microsoft.VisualBasic
 				default: icon = MessageBoxIcon.None; break;
 			}
 			string title = Title == null ? Application.ProductName : Title.ToString();
+			Form owner = Form.ActiveForm;
 			DialogResult r = MessageBox.Show(Convert.ToString(Prompt), title, (MessageBoxButtons)((int)Buttons & 7), icon);
-			// DialogResult と MsgBoxResult は同じ値
+			// Mono keeps the closed message box among its owner's forms, and its finalizer fails at exit: let it go
+			if (owner != null)
+				foreach (Form f in owner.OwnedForms)
+					if (!f.Visible) f.Owner = null;
+			// DialogResult and MsgBoxResult share their values
 			return (MsgBoxResult)(int)r;
 		}
 	}
@@ -70,7 +75,7 @@ namespace Microsoft.VisualBasic.CompilerServices
 {
 	public static class Operators
 	{
-		// VB の文字列比較: Nothing は空文字列、バイナリ比較は序数、テキスト比較は大文字小文字を区別しない
+		// VB's string compare: Nothing is "", binary compare is ordinal, text compare ignores case
 		public static int CompareString(string Left, string Right, bool TextCompare)
 		{
 			Left = Left ?? "";

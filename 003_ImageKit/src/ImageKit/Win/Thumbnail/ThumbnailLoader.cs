@@ -368,9 +368,9 @@ namespace Gartavan.ImageKit.Licensing
                 return null;
             }
             StringBuilder tempStr = new StringBuilder(directoryName);
-            if (tempStr[tempStr.Length-1] != '\\')
+            if (tempStr[tempStr.Length-1] != Path.DirectorySeparatorChar)
             {
-                tempStr.Append('\\');
+                tempStr.Append(Path.DirectorySeparatorChar);
             }
 
             return tempStr.ToString();

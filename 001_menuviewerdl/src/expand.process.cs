@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Windows.Forms;
 
 namespace menuviewer_dl
 {
@@ -25,12 +26,12 @@ namespace menuviewer_dl
             expandProcess.StartInfo.RedirectStandardOutput = true;
             expandProcess.StartInfo.RedirectStandardError = true;
             expandProcess.EnableRaisingEvents = true;
-            expandProcess.SynchronizingObject = downloadProgress;
+            DownloadProgress progress = downloadProgress;
             expandProcess.OutputDataReceived += (sender, e) =>
             {
                 if (!string.IsNullOrEmpty(e.Data))
                 {
-                    downloadProgress.BeginInvoke(progressInvoke, e.Data, true);
+                    progress.BeginInvoke(progressInvoke, e.Data, true);
                 }
             };
             expandProcess.Exited += expandProcess_Exited;
@@ -38,14 +39,12 @@ namespace menuviewer_dl
             expandProcess.BeginOutputReadLine();
         }
 
-        // 展開プロセス終了
+        // 展開プロセス終了（出力を読み終えてから進捗ウィンドウを閉じる）
         private static void expandProcess_Exited(object sender, EventArgs e)
         {
+            expandProcess.WaitForExit();
             msErrorStr = expandProcess.StandardError.ReadToEnd();
-            expandProcess.Dispose();
-            expandProcess = null;
-            downloadProgress.Close();
-            downloadProgress = null;
+            downloadProgress.BeginInvoke(new MethodInvoker(downloadProgress.Close));
             mbExpandFinish = true;
         }
 

@@ -97,6 +97,28 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutUpdateOrRuntimeTheCabBesideTheExeIsUsed()
+        {
+            string sPath = null;
+            if (mdlFunc.GetRuntimeDll(ref sPath)) Directory.Delete(sPath, true);
+            if (Directory.Exists(mdlConst.TEMP_DIR)) Directory.Delete(mdlConst.TEMP_DIR, true);
+            string beside = Path.Combine(mdlConst.EXE_PATH, mdlConst.MENU_CAB);
+            File.WriteAllText(beside, "cab");
+            try
+            {
+                Assert.StartsWith("http://127.0.0.1", System.Configuration.ConfigurationManager.AppSettings["RssUrl"]);
+                string dlFile = null;
+                Assert.True(Update.DownloadRuntime(ref dlFile));
+                Assert.Equal(Path.Combine(mdlConst.TEMP_DIR, mdlConst.MENU_CAB), dlFile);
+                Assert.Equal("cab", File.ReadAllText(dlFile));
+            }
+            finally
+            {
+                File.Delete(beside);
+            }
+        }
+
+        [Fact]
         public void DeterrentAppWhileAnotherProcessHoldsTheLock()
         {
             string lockFile = Path.Combine(Path.GetTempPath(), mdlConst.XMLVIEWER_GUID + ".lock");

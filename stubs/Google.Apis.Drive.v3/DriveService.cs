@@ -19,11 +19,8 @@ namespace Google.Apis.Drive.v3
 
 		public DriveService(BaseClientService.Initializer initializer)
 		{
-			ApplicationName = initializer.ApplicationName;
 			Files = new FilesResource(Folder);
 		}
-
-		public string ApplicationName { get; private set; }
 
 		public FilesResource Files { get; private set; }
 
@@ -85,7 +82,6 @@ namespace Google.Apis.Drive.v3
 			meta.MimeType = body.MimeType ?? contentType;
 			using (FileStream output = System.IO.File.Create(Path.Combine(folder, meta.Id)))
 				stream.CopyTo(output);
-			meta.Size = new FileInfo(Path.Combine(folder, meta.Id)).Length;
 			meta.ModifiedTimeDateTimeOffset = DateTimeOffset.Now;
 			System.IO.File.WriteAllText(MetaPath(meta.Id), JsonConvert.SerializeObject(meta));
 			return meta;
@@ -219,7 +215,6 @@ namespace Google.Apis.Drive.v3.Data
 		public string Description { get; set; }
 		public string MimeType { get; set; }
 		public IList<string> Parents { get; set; }
-		public long? Size { get; set; }
 		public DateTimeOffset? ModifiedTimeDateTimeOffset { get; set; }
 	}
 

@@ -71,7 +71,6 @@ namespace Gartavan.ImageKit.Win
 					m_PictureBox[index].Height = y + m_ImageBoxHeight;
 				}
 			}
-			LoadImageBufferToItemBuffer();
 			// 전체 배열 크기 (화면보다 작으면 화면 크기)
 			if (m_ScrollDirection == ThumbnailScrollDirection.Vertical)
 			{

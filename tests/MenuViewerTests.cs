@@ -75,25 +75,26 @@ namespace Tests
             string work = Support.NewFolder();
             Directory.CreateDirectory(Path.Combine(work, runtimeDir, "sub"));
             File.WriteAllText(Path.Combine(work, runtimeDir, "sub", "EmbeddedBrowserWebView.dll"), "");
-            Directory.CreateDirectory(mdlConst.TEMP_DIR);
             string cab = Path.Combine(mdlConst.TEMP_DIR, mdlConst.MENU_CAB);
-            Support.Run("gcab", "-c \"" + cab + "\" " + runtimeDir + "/sub/EmbeddedBrowserWebView.dll", work);
-
+            string runtime = Path.Combine(mdlConst.EXE_PATH, runtimeDir);
             string sPath = null;
             if (mdlFunc.GetRuntimeDll(ref sPath)) Directory.Delete(sPath, true);
             string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(Support.Root, "stubs") + Path.PathSeparator + path);
             try
             {
-                Assert.True(Expand.ExpandRuntime(cab));
+                Directory.CreateDirectory(mdlConst.TEMP_DIR);
+                Support.Run("gcab", "-c \"" + cab + "\" " + runtimeDir + "/sub/EmbeddedBrowserWebView.dll", work);
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Support.Root, "stubs") + Path.PathSeparator + path);
+                Expand.ExpandRuntime(cab);
+                Assert.True(mdlFunc.GetRuntimeDll(ref sPath));
+                Assert.Equal(runtime, sPath);
             }
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
+                File.Delete(cab);
+                if (Directory.Exists(runtime)) Directory.Delete(runtime, true);
             }
-            Assert.True(mdlFunc.GetRuntimeDll(ref sPath));
-            Assert.Equal(Path.Combine(mdlConst.EXE_PATH, runtimeDir), sPath);
-            Directory.Delete(sPath, true);
         }
 
         [Fact]
@@ -115,6 +116,7 @@ namespace Tests
             finally
             {
                 File.Delete(beside);
+                if (Directory.Exists(mdlConst.TEMP_DIR)) Directory.Delete(mdlConst.TEMP_DIR, true);
             }
         }
 

@@ -89,6 +89,14 @@ namespace Tests
                 Directory.SetLastWriteTime(target, new DateTime(2020, 1, 1));
                 Assert.Equal(1, frmImportPhoto_GD_auto.ImportNewFiles());
                 Assert.True(File.Exists(Path.Combine(target, "koji.txt")));
+
+                // 読めない zip はローカルのデータを残す
+                string corrupt = Path.Combine(Support.NewFolder(), file.Name);
+                File.WriteAllText(corrupt, "not a zip");
+                Assert.True(mdlUploadKojiInfo.UpDateGoogleDrive(corrupt, file.Id));
+                Assert.False(frmImportPhoto_GD.ImportFile(file));
+                Assert.Equal("更新", File.ReadAllText(Path.Combine(target, "koji.txt")));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(target, "photos", "p1.jpg")));
             }
             finally
             {

@@ -59,12 +59,7 @@ namespace Microsoft.VisualBasic
 				default: icon = MessageBoxIcon.None; break;
 			}
 			string title = Title == null ? Application.ProductName : Title.ToString();
-			Form owner = Form.ActiveForm;
 			DialogResult r = MessageBox.Show(Convert.ToString(Prompt), title, (MessageBoxButtons)((int)Buttons & 7), icon);
-			// Mono keeps the closed message box among its owner's forms, and its finalizer fails at exit: let it go
-			if (owner != null)
-				foreach (Form f in owner.OwnedForms)
-					if (!f.Visible) f.Owner = null;
 			// DialogResult and MsgBoxResult share their values
 			return (MsgBoxResult)(int)r;
 		}

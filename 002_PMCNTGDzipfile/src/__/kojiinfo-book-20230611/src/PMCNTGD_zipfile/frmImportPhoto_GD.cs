@@ -70,16 +70,19 @@ namespace PMCNTGD
 		internal static bool ImportFile(Google.Apis.Drive.v3.Data.File file)
 		{
 			string sZipFile = Path.Combine(Path.GetTempPath(), file.Name);
+			string sFolder = GetDataFolder(file);
+			string sNewFolder = sFolder + ".new";
 			try
 			{
 				using (var stream = new FileStream(sZipFile, FileMode.Create, FileAccess.Write))
 				{
 					mdlAppCommon.service.Files.Get(file.Id).Download(stream);
 				}
-				string sFolder = GetDataFolder(file);
+				//横の新しいフォルダに展開し終えてから置き換える（読めない zip では既存のデータを残す）
+				ZipFile.ExtractToDirectory(sZipFile, sNewFolder);
 				if (Directory.Exists(sFolder))
 					Directory.Delete(sFolder, true);
-				ZipFile.ExtractToDirectory(sZipFile, sFolder);
+				Directory.Move(sNewFolder, sFolder);
 				return true;
 			}
 			catch (Exception)
@@ -90,6 +93,8 @@ namespace PMCNTGD
 			{
 				if (File.Exists(sZipFile))
 					File.Delete(sZipFile);
+				if (Directory.Exists(sNewFolder))
+					Directory.Delete(sNewFolder, true);
 			}
 		}
 

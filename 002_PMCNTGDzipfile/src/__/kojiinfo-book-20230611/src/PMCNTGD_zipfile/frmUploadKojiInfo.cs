@@ -24,14 +24,13 @@ namespace PMCNTGD
 		private void frmUploadKojiInfo_Load(object sender, EventArgs e)
 		{
 			mdlAppCommon.ConnectGoogleDrive();
-			txtFolder.Text = mdlPMApp.AppDataPath;
 		}
 
 		private void btnBrowse_Click(object sender, EventArgs e)
 		{
 			using (var dlg = new FolderBrowserDialog())
 			{
-				dlg.SelectedPath = txtFolder.Text;
+				dlg.SelectedPath = txtFolder.Text.Length > 0 ? txtFolder.Text : mdlPMApp.AppDataPath;
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 					txtFolder.Text = dlg.SelectedPath;
 			}

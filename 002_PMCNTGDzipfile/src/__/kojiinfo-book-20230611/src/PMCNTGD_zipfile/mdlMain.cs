@@ -46,6 +46,7 @@ namespace PMCNTGD
 						}
 				}
 				frm.ShowDialog();
+				frm.Dispose();
 			}
 			catch (Exception ex)
 			{

@@ -101,6 +101,18 @@ namespace Tests
             Assert.Equal("d.tif", thumbnail.ArrayFileName);
             Assert.Equal(2, thumbnail.ArrayPageNumber);
             Assert.Equal(folder, thumbnail.ArrayDirectoryName);
+
+            // pictures that can't be read are kept in LoadFile mode, and painting them must come to an end
+            string unreadable = Support.NewFolder();
+            File.WriteAllText(Path.Combine(unreadable, "e.png"), "not a picture");
+            int paints = 0;
+            thumbnail.Paint += (s, e) => { if (++paints == 100) thumbnail.Visible = false; };
+            thumbnail.LoadMode = ThumbnailLoadMode.LoadFile;
+            thumbnail.FilePath = unreadable;
+            thumbnail.GetFiles();
+            thumbnail.Display();
+            Application.DoEvents();
+            Assert.InRange(paints, 1, 99);
         }
 
         [Fact]
@@ -194,7 +206,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TrialLicenseRefusesAfterTheTrial()
+        public void TrialLicenseRefusesAfterTheTrialOrWithAFutureStart()
         {
             MakeImages(2);
             const string key = @"Software\Classes\CLSID\{250FB6AB-48F2-4F64-8CB1-EA0966D03CA8}\Control";
@@ -215,6 +227,11 @@ namespace Tests
                 Assert.Equal(2, thumbnail.TotalImageNumber);
                 thumbnail.LicenseKey = "not the licence";
                 Assert.False(thumbnail.Display());
+                Assert.Equal(Error.INVALID_LICENSE, thumbnail.ErrorStatus);
+
+                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(key))
+                    rk.SetValue("FirstUse", DateTime.Now.AddDays(1).ToString("yyyyMMddHHmmss"));
+                Assert.False(thumbnail.GetFiles());
                 Assert.Equal(Error.INVALID_LICENSE, thumbnail.ErrorStatus);
             }
             finally

@@ -55,8 +55,8 @@ namespace Gartavan.ImageKit.Win
 			m_RowMargin = m_ColumnMargin;
 			if (m_ShowText)
 			{
-				// 텍스트 영역(m_RowMargin * 1.8)에 글꼴이 들어가도록
-				m_RowMargin = Math.Max(m_ColumnMargin, Font.Height * 5 / 9 + 1);
+				// 텍스트 영역(m_RowMargin * 1.8)의 가운데에 글꼴이 테두리(위아래 2px)에 가리지 않고 들어가도록
+				m_RowMargin = Math.Max(m_ColumnMargin, (Font.Height + 4) * 5 / 9 + 1);
 			}
 			for (int itemY = 0; itemY < m_YSize; itemY++)
 			{
@@ -235,9 +235,14 @@ namespace Gartavan.ImageKit.Win
 			{
 				return false;
 			}
+			int total = m_TotalImages;
 			if (m_ImageLink[num].Picture == null && !LoadAImage(num))
 			{
-				Invalidate();
+				// 항목이 실제로 제거된 경우에만 다시 그림
+				if (m_TotalImages != total)
+				{
+					Invalidate();
+				}
 				return false;
 			}
 			int index = GetBoxIndex(itemX, itemY);

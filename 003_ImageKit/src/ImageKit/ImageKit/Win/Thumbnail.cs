@@ -705,7 +705,7 @@ namespace Gartavan.ImageKit.Win
 				{
 					if (m_ImageLink[i].IsChecked)
 					{
-						files.Add(m_ImageLink[i].FileName + "\\" + m_ImageLink[i].FilePath);
+						files.Add(m_ImageLink[i].FileName + Path.DirectorySeparatorChar + m_ImageLink[i].FilePath);
 					}
 				}
 				if (files.Count > 0)
@@ -1548,6 +1548,10 @@ namespace Gartavan.ImageKit.Win
 						if (m_ArrayY + m_YSize > m_ArrayHeight)
 						{
 							m_ArrayY = m_ArrayHeight - m_YSize;
+							if (m_ArrayY < 0)
+							{
+								m_ArrayY = 0;
+							}
 							m_ArrayStart = m_ArrayY * m_XSize;
 						}
 					}
@@ -1562,6 +1566,10 @@ namespace Gartavan.ImageKit.Win
 						if (m_ArrayX + m_XSize > m_ArrayWidth)
 						{
 							m_ArrayX = m_ArrayWidth - m_XSize;
+							if (m_ArrayX < 0)
+							{
+								m_ArrayX = 0;
+							}
 							m_ArrayStart = m_ArrayX * m_YSize;
 						}
 					}
@@ -2747,6 +2755,15 @@ namespace Gartavan.ImageKit.Win
 		}
 		private void UpdateSelectImages(int index, bool selected)
 		{
+			if (m_StartNumOnClicked < 0 || m_StartNumOnClicked >= m_TotalImages || index < 0 || index >= m_TotalImages)
+			{
+				return;
+			}
+			for (int i = Math.Min(m_StartNumOnClicked, index); i <= Math.Max(m_StartNumOnClicked, index); i++)
+			{
+				m_ImageLink[i].IsChecked = selected;
+				Invalidate(GetRefreshTumbnailRect(i));
+			}
 		}
 		/// <summary>
 		/// 대상 파일 확장자 목록 확보

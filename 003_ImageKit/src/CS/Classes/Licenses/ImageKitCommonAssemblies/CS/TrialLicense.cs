@@ -43,7 +43,8 @@ namespace Gartavan.ImageKit.Licensing
 				{
 					return false;
 				}
-				return DateTime.Now <= firstUseTime.AddDays(trialDays);
+				// 現在より後の初回使用日時は認めません
+				return firstUseTime <= DateTime.Now && DateTime.Now <= firstUseTime.AddDays(trialDays);
 			}
 		}
 	}

@@ -148,6 +148,13 @@ namespace Tests
         [Fact]
         public void ScrollMovesByScrollStepRowsAndStopsAtTheEnd()
         {
+            // all images in one row of the 2 x 2 grid
+            MakeImages(2);
+            Load();
+            thumbnail.StartNumber = 1;
+            Assert.True(thumbnail.Scroll());
+            Assert.Equal(0, thumbnail.StartNumber);
+
             MakeImages(10);
             Load();
             Assert.True(thumbnail.Scroll());
@@ -197,9 +204,14 @@ namespace Tests
         [Fact]
         public void BadFolderOrEmptyPathLoadsNothing()
         {
+            MakeImages(10);
+            Load();
+            thumbnail.ClearOnLoad = false;
             thumbnail.FilePath = Path.Combine(folder, "missing");
             Assert.False(thumbnail.GetFiles());
             Assert.Equal(Error.OVERFLOW_BUFFER, thumbnail.ErrorStatus);
+            // the images kept on screen still scroll
+            Assert.True(thumbnail.Scroll());
             thumbnail.FilePath = "";
             Assert.False(thumbnail.GetFiles());
             Assert.Equal(Error.OVERFLOW_BUFFER, thumbnail.ErrorStatus);

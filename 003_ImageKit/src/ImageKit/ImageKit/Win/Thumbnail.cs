@@ -1957,6 +1957,7 @@ namespace Gartavan.ImageKit.Win
 
 			if (m_LoadMode == ThumbnailLoadMode.LoadImageProperty)
 			{
+				m_onLoad = false;
 				result = false;
 				return result;
 			}
@@ -1973,6 +1974,7 @@ namespace Gartavan.ImageKit.Win
 			// 대상 파일 확장자가 없으면 종료
 			if (FileCount < 1)
 			{
+				m_onLoad = false;
 				result = false;
 				return result;
 			}
@@ -2027,7 +2029,7 @@ namespace Gartavan.ImageKit.Win
 				}
 				if (m_ArrayY + m_YSize > m_ArrayHeight)
 				{
-					m_ArrayY = m_ArrayHeight - m_YSize;
+					m_ArrayY = Math.Max(0, m_ArrayHeight - m_YSize);
 				}
 				m_ArrayStart = m_ArrayY * m_XSize;
 
@@ -2044,7 +2046,7 @@ namespace Gartavan.ImageKit.Win
 				}
 				if (m_ArrayX + m_XSize > m_ArrayWidth)
 				{
-					m_ArrayX = m_ArrayWidth - m_XSize;
+					m_ArrayX = Math.Max(0, m_ArrayWidth - m_XSize);
 				}
 				m_ArrayStart = m_ArrayX * m_YSize;
 
@@ -2892,7 +2894,10 @@ namespace Gartavan.ImageKit.Win
 		/// <param name="m_BorderVisible">테두리 표시 여부</param>
 		private void CreateFrame(Graphics g, System.Drawing.Color color, Rectangle rect, ThumbnailAppearance appearance, bool m_BorderVisible)
 		{
-			g.FillRectangle(new System.Drawing.SolidBrush(color), rect);
+			using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
+			{
+				g.FillRectangle(brush, rect);
+			}
 			CreateFrame(g, rect, appearance, m_BorderVisible);
 		}
 		/// <summary>
@@ -3580,97 +3585,103 @@ namespace Gartavan.ImageKit.Win
 				return false;
 			}
 
-			SortEntry bFoot;
-			bFoot = new SortEntry();
-			temp = System.Text.Encoding.Unicode.GetBytes(LicenseStrings.ReadSegmentAt198());
-			bFoot.Id = temp.Length;
-			strm = BitConverter.GetBytes(bFoot.Id);
-			fs.Write(strm, 0, strm.Length);
-			chk_pos = strm.Length;
-			fs.Write(temp, 0, temp.Length);
-			chk_pos += temp.Length;
-			temp = BitConverter.GetBytes(m_ImageSize);
-			fs.Write(temp, 0, temp.Length);
-			if (fs.Position - chk_pos == temp.Length)
+			try
 			{
+				SortEntry bFoot;
+				bFoot = new SortEntry();
+				temp = System.Text.Encoding.Unicode.GetBytes(LicenseStrings.ReadSegmentAt198());
+				bFoot.Id = temp.Length;
+				strm = BitConverter.GetBytes(bFoot.Id);
+				fs.Write(strm, 0, strm.Length);
+				chk_pos = strm.Length;
+				fs.Write(temp, 0, temp.Length);
 				chk_pos += temp.Length;
-				CachedThumbnail bContent;
-				bContent = new CachedThumbnail();
-				Return = true;
-				for (int Index = 0; Index < m_TotalImages; Index++)
+				temp = BitConverter.GetBytes(m_ImageSize);
+				fs.Write(temp, 0, temp.Length);
+				if (fs.Position - chk_pos == temp.Length)
 				{
-					temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FileName);
-					bContent.Index = temp.Length;
-					strm = BitConverter.GetBytes(bContent.Index);
-					fs.Write(strm, 0, strm.Length);
-					if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Index))
+					chk_pos += temp.Length;
+					CachedThumbnail bContent;
+					bContent = new CachedThumbnail();
+					Return = true;
+					for (int Index = 0; Index < m_TotalImages; Index++)
 					{
-						Return = false;
-						break;
-					}
-					chk_pos = fs.Position;
-					fs.Write(temp, 0, bContent.Index);
-					if (fs.Position - chk_pos != bContent.Index)
-					{
-						Return = false;
-						break;
-					}
-					chk_pos = fs.Position;
-					temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FilePath);
-					bContent.Width = temp.Length;
-					strm = BitConverter.GetBytes(bContent.Width);
-					fs.Write(strm, 0, strm.Length);
-					if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Width))
-					{
-						Return = false;
-						break;
-					}
-					chk_pos = fs.Position;
-					fs.Write(temp, 0, bContent.Width);
-					if (fs.Position - chk_pos != bContent.Width)
-					{
-						Return = false;
-						break;
-					}
-					chk_pos = fs.Position;
-					temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].Caption);
-					fs.Write(temp, 0, 28);
-
-					if (fs.Position - chk_pos != 28)
-					{
-						Return = false;
-						break;
-					}
-					chk_pos = fs.Position;
-					temp = BitConverter.GetBytes(m_ImageLink[Index].Index);
-					fs.Write(temp, 0, Marshal.SizeOf(bContent.Height));
-					if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Height))
-					{
-						break;
-					}
-					chk_pos = fs.Position;
-					if ((m_ImageLink[Index].Picture != null))
-					{
-						MemoryStream ms;
-						ms = new MemoryStream();
-						m_ImageLink[Index].Picture.Save(ms, ImageFormat.Jpeg);
-						ms.Close();
-						temp = ms.ToArray();
-						bContent.ByteCount = temp.Length;
-						strm = BitConverter.GetBytes(bContent.ByteCount);
-						fs.Write(strm, 0, Marshal.SizeOf(bContent.ByteCount));
-						chk_pos = fs.Position;
-						fs.Write(temp, 0, bContent.ByteCount);
-						if (((fs.Position - chk_pos) != bContent.ByteCount))
+						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FileName);
+						bContent.Index = temp.Length;
+						strm = BitConverter.GetBytes(bContent.Index);
+						fs.Write(strm, 0, strm.Length);
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Index))
 						{
 							Return = false;
 							break;
 						}
 						chk_pos = fs.Position;
+						fs.Write(temp, 0, bContent.Index);
+						if (fs.Position - chk_pos != bContent.Index)
+						{
+							Return = false;
+							break;
+						}
+						chk_pos = fs.Position;
+						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FilePath);
+						bContent.Width = temp.Length;
+						strm = BitConverter.GetBytes(bContent.Width);
+						fs.Write(strm, 0, strm.Length);
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Width))
+						{
+							Return = false;
+							break;
+						}
+						chk_pos = fs.Position;
+						fs.Write(temp, 0, bContent.Width);
+						if (fs.Position - chk_pos != bContent.Width)
+						{
+							Return = false;
+							break;
+						}
+						chk_pos = fs.Position;
+						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].Caption.PadRight(14, '\0'));
+						fs.Write(temp, 0, 28);
+
+						if (fs.Position - chk_pos != 28)
+						{
+							Return = false;
+							break;
+						}
+						chk_pos = fs.Position;
+						temp = BitConverter.GetBytes(m_ImageLink[Index].Index);
+						fs.Write(temp, 0, Marshal.SizeOf(bContent.Height));
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Height))
+						{
+							break;
+						}
+						chk_pos = fs.Position;
+						if ((m_ImageLink[Index].Picture != null))
+						{
+							MemoryStream ms;
+							ms = new MemoryStream();
+							m_ImageLink[Index].Picture.Save(ms, ImageFormat.Jpeg);
+							ms.Close();
+							temp = ms.ToArray();
+							bContent.ByteCount = temp.Length;
+							strm = BitConverter.GetBytes(bContent.ByteCount);
+							fs.Write(strm, 0, Marshal.SizeOf(bContent.ByteCount));
+							chk_pos = fs.Position;
+							fs.Write(temp, 0, bContent.ByteCount);
+							if (((fs.Position - chk_pos) != bContent.ByteCount))
+							{
+								Return = false;
+								break;
+							}
+							chk_pos = fs.Position;
+						}
 					}
 				}
 			}
-			fs.Close();
+			finally
+			{
+				fs.Close();
+			}
 			return Return;
 		}
 		/// <summary>

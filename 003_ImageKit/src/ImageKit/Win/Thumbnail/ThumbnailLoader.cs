@@ -45,7 +45,7 @@ namespace Gartavan.ImageKit.Licensing
             bool isLogicalDrives = false;
 
             //不是完整的路径名则返回true
-            if(pathName[1] != ':')
+            if(pathName.Length < 2 || pathName[1] != ':')
             {
                 return true;
             }
@@ -54,7 +54,7 @@ namespace Gartavan.ImageKit.Licensing
 
             for(int i = 0; i < logicalDrives.Length; i++)
             {
-                if(pathName[0] == logicalDrives[i][0])
+                if(Char.ToUpper(pathName[0]) == Char.ToUpper(logicalDrives[i][0]))
                 {
                     isLogicalDrives = true;
                     break;
@@ -326,6 +326,10 @@ namespace Gartavan.ImageKit.Licensing
             int semicolonPos;
             bool tempFileNameIsSameToTempList;
 
+            if(filter[filterLength-1] != SEMICOLON)
+            {
+                filter += SEMICOLON;
+            }
             semicolonPos = filter.IndexOf(SEMICOLON);
 
             while(semicolonPos != -1)

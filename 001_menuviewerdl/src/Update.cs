@@ -39,12 +39,12 @@ namespace menuviewer_dl
                 // 設定ファイルの RssUrl があれば更新サーバーを置き換える
                 if (!string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["RssUrl"]))
                     RecentRssUrl = System.Configuration.ConfigurationManager.AppSettings["RssUrl"];
-                string sPath1 = null;
+                string sRuntimePath = null;
 
                 // **************************************************
                 // RSS解析クラスオブジェクト生成
-                var Update1 = new UpdateProgram();
-                UpdateProgram.CheckResult Result = Update1.CheckRss(mdlConst.LOCAL_RSSFILE, RecentRssUrl);
+                var updateProgram = new UpdateProgram();
+                UpdateProgram.CheckResult Result = updateProgram.CheckRss(mdlConst.LOCAL_RSSFILE, RecentRssUrl);
                 if (Result == UpdateProgram.CheckResult.FoundUpdate | Result == UpdateProgram.CheckResult.FoundInstall)
                 {
                     bool bDl = false;
@@ -66,7 +66,7 @@ namespace menuviewer_dl
                     // **************************************
                     // Downloadファイル確認
                     {
-                        string sRemoteFile = Update1.RecentRss.ItemLink;
+                        string sRemoteFile = updateProgram.RecentRss.ItemLink;
                         sPath = basFileIO.AddPathBackslash(mdlConst.TEMP_DIR) + basFileIO.GetFileTitle(sRemoteFile.Replace("/", @"\"));
 
                         if (basFileExist.IsFolder(mdlConst.TEMP_DIR))
@@ -86,12 +86,11 @@ namespace menuviewer_dl
                         }
                     }
                     // ファイルサイズを取得
-                    int ipos = Update1.RecentRss.ItemComments.IndexOf(FILESIZE);
+                    int ipos = updateProgram.RecentRss.ItemComments.IndexOf(FILESIZE);
                     long nFileSize = 0L;
                     if (ipos >= 0)
                     {
-                        string sFileSize = Update1.RecentRss.ItemComments.Substring(ipos + FILESIZE.Length).Trim();
-                        sFileSize = sFileSize.Trim();
+                        string sFileSize = updateProgram.RecentRss.ItemComments.Substring(ipos + FILESIZE.Length).Trim();
                         try
                         {
                             long i64;
@@ -119,11 +118,11 @@ namespace menuviewer_dl
                     new WebClient().DownloadFile(RecentRssUrl, mdlConst.LOCAL_RSSFILE);
                     return true;
                 }
-                if (!mdlFunc.GetRuntimeDll(ref sPath1)) // ランタイムがない
+                if (!mdlFunc.GetRuntimeDll(ref sRuntimePath)) // ランタイムがない
                 {
-                    if (!string.IsNullOrEmpty(sPath1) && basFileExist.IsFolder(sPath1))
+                    if (!string.IsNullOrEmpty(sRuntimePath) && basFileExist.IsFolder(sRuntimePath))
                     {
-                        Directory.Delete(sPath1, true);
+                        Directory.Delete(sRuntimePath, true);
                     }
                     sPath = basFileIO.AddPathBackslash(mdlConst.TEMP_DIR) + mdlConst.MENU_CAB;
 

@@ -10,8 +10,8 @@ namespace Gartavan.ImageKit.Licensing
 	internal struct ThumbnailItem
 	{
 		public Image Picture;
+		public string DirectoryName;
 		public string FileName;
-		public string FilePath;
 		public string Caption;
 		public int Index;
 		public bool IsChecked;
@@ -20,20 +20,20 @@ namespace Gartavan.ImageKit.Licensing
 	// SortEntry
 	internal struct SortEntry
 	{
-		public int Id;
-		public string Label;
-		public int Position;
+		public int HeaderLength;
+		public string Header;
+		public int ImageSize;
 	}
 
 	// CachedThumbnail
 	internal struct CachedThumbnail
 	{
-		public int Index;
-		public string Path;
-		public int Width;
-		public string Format;
-		public string Tag;
-		public int Height;
+		public int DirectoryNameLength;
+		public string DirectoryName;
+		public int FileNameLength;
+		public string FileName;
+		public string Caption;
+		public int Page;
 		public int ByteCount;
 		public MemoryStream Data;
 	}

@@ -7,7 +7,7 @@ namespace Gartavan.ImageKit.Licensing
     internal sealed partial class ThumbnailSortComparer
     {
         /// <summary>
-        /// 比较两个缩略图项目 (FileName 是文件夹, FilePath 是文件名, Caption 是日期)
+        /// 比较两个缩略图项目 (Caption 是日期)
         /// </summary>
         public int Compare(object x, object y)
         {
@@ -19,13 +19,13 @@ namespace Gartavan.ImageKit.Licensing
             if (m_sort == ThumbnailSort.DirFileName || m_sort == ThumbnailSort.DirDate
                 || m_sort == ThumbnailSort.DirFileExtName || m_sort == ThumbnailSort.DirFileExtDate)
             {
-                result = String.Compare(itemX.FileName, itemY.FileName, true);
+                result = String.Compare(itemX.DirectoryName, itemY.DirectoryName, true);
             }
             //扩展名在扩展名数组中的位置
             if (result == 0 && (m_sort == ThumbnailSort.FileExtName || m_sort == ThumbnailSort.FileExtDate
                 || m_sort == ThumbnailSort.DirFileExtName || m_sort == ThumbnailSort.DirFileExtDate))
             {
-                result = GetExtensionPosition(itemX.FilePath) - GetExtensionPosition(itemY.FilePath);
+                result = GetExtensionPosition(itemX.FileName) - GetExtensionPosition(itemY.FileName);
             }
             //日期
             if (result == 0 && (m_sort == ThumbnailSort.Date || m_sort == ThumbnailSort.FileExtDate
@@ -36,7 +36,7 @@ namespace Gartavan.ImageKit.Licensing
             //文件名, 页
             if (result == 0)
             {
-                result = String.Compare(itemX.FilePath, itemY.FilePath, true);
+                result = String.Compare(itemX.FileName, itemY.FileName, true);
             }
             if (result == 0)
             {

@@ -170,10 +170,10 @@ namespace Gartavan.ImageKit.Win
 			}
 			Rectangle rect = GetRefreshTumbnailRect(imageNum);
 			Invalidate(rect);
-			ThumbnailEventArgs e = new ThumbnailEventArgs(m_ImageLink[imageNum].FileName, m_ImageLink[imageNum].FilePath, imageNum + 1, m_TotalImages, rect);
+			ThumbnailEventArgs e = new ThumbnailEventArgs(m_ImageLink[imageNum].DirectoryName, m_ImageLink[imageNum].FileName, imageNum + 1, m_TotalImages, rect);
 			if (select)
 			{
-				m_File = Path.Combine(m_ImageLink[imageNum].FileName, m_ImageLink[imageNum].FilePath);
+				m_File = Path.Combine(m_ImageLink[imageNum].DirectoryName, m_ImageLink[imageNum].FileName);
 				OnSelectFile(e);
 			}
 			else
@@ -277,10 +277,10 @@ namespace Gartavan.ImageKit.Win
 						g.FillRectangle(brush, textRect);
 					}
 				}
-				TextRenderer.DrawText(g, m_ImageLink[num].FilePath, Font, textRect, selected ? m_SelectTextColor : m_TextColor,
+				TextRenderer.DrawText(g, m_ImageLink[num].FileName, Font, textRect, selected ? m_SelectTextColor : m_TextColor,
 					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
 			}
-			OnShowThumbnailImage(new ThumbnailEventArgs(m_ImageLink[num].FileName, m_ImageLink[num].FilePath, num + 1, m_TotalImages, rect));
+			OnShowThumbnailImage(new ThumbnailEventArgs(m_ImageLink[num].DirectoryName, m_ImageLink[num].FileName, num + 1, m_TotalImages, rect));
 			return result;
 		}
 		/// <summary>
@@ -372,8 +372,8 @@ namespace Gartavan.ImageKit.Win
 						Array.Resize(ref m_ImageLink, Math.Max(16, m_TotalImages * 2));
 					}
 					m_ImageLink[m_TotalImages].Picture = null;
-					m_ImageLink[m_TotalImages].FileName = directory;
-					m_ImageLink[m_TotalImages].FilePath = name;
+					m_ImageLink[m_TotalImages].DirectoryName = directory;
+					m_ImageLink[m_TotalImages].FileName = name;
 					m_ImageLink[m_TotalImages].Caption = date.ToString(LicenseStrings.ReadSegmentAt420());
 					m_ImageLink[m_TotalImages].Index = page;
 					m_ImageLink[m_TotalImages].IsChecked = false;
@@ -392,9 +392,9 @@ namespace Gartavan.ImageKit.Win
 			{
 				return false;
 			}
-			ThumbnailLoadEventArgs e = new ThumbnailLoadEventArgs(m_ImageLink[index].FileName, m_ImageLink[index].FilePath, index + 1, m_TotalImages);
+			ThumbnailLoadEventArgs e = new ThumbnailLoadEventArgs(m_ImageLink[index].DirectoryName, m_ImageLink[index].FileName, index + 1, m_TotalImages);
 			OnStartLoadFile(e);
-			Image image = m_Cancel ? null : m_ikFile.Open(Path.Combine(m_ImageLink[index].FileName, m_ImageLink[index].FilePath), m_ImageLink[index].Index);
+			Image image = m_Cancel ? null : m_ikFile.Open(Path.Combine(m_ImageLink[index].DirectoryName, m_ImageLink[index].FileName), m_ImageLink[index].Index);
 			if (image == null)
 			{
 				RemoveImageLinkItem(index);

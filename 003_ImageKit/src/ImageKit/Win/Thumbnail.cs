@@ -705,7 +705,7 @@ namespace Gartavan.ImageKit.Win
 				{
 					if (m_ImageLink[i].IsChecked)
 					{
-						files.Add(m_ImageLink[i].FileName + Path.DirectorySeparatorChar + m_ImageLink[i].FilePath);
+						files.Add(m_ImageLink[i].DirectoryName + Path.DirectorySeparatorChar + m_ImageLink[i].FileName);
 					}
 				}
 				if (files.Count > 0)
@@ -733,7 +733,7 @@ namespace Gartavan.ImageKit.Win
 			{
 				return;
 			}
-			m_MouseImageNum = IsMouseMove(e.X, e.Y);
+			m_MouseImageNum = GetImageNumAt(e.X, e.Y);
 			if (m_MouseImageNum != m_PreMouseImageNum)
 			{
 				TrackMouseMove(e.X, e.Y);
@@ -1680,8 +1680,8 @@ namespace Gartavan.ImageKit.Win
 				{
 					return;
 				}
-				m_ArrayDirectory = m_ImageLink[value].FileName;
-				m_ArrayFileName = m_ImageLink[value].FilePath;
+				m_ArrayDirectory = m_ImageLink[value].DirectoryName;
+				m_ArrayFileName = m_ImageLink[value].FileName;
 				m_FilePage = m_ImageLink[value].Index;
 			}
 		}
@@ -1986,8 +1986,7 @@ namespace Gartavan.ImageKit.Win
 			UnAllocItemMemory();
 			if (isNotSorted && m_Sort != ThumbnailSort.None && m_SortOrder != SortOrder.None && m_TotalImages > 1)
 			{
-				IComparer myComparer = new ThumbnailSortComparer(m_Sort, m_SortOrder, m_ExtensionList);
-				Array.Sort(m_ImageLink, myComparer);
+				Array.Sort(m_ImageLink, new ThumbnailSortComparer(m_Sort, m_SortOrder, m_ExtensionList));
 			}
 			if (m_LoadMode == ThumbnailLoadMode.LoadFile || m_LoadMode == ThumbnailLoadMode.LoadMulti)
 			{
@@ -2254,11 +2253,11 @@ namespace Gartavan.ImageKit.Win
 			int activeImageNum;
 			if (ekeys == System.Windows.Forms.Keys.None)
 			{
-				activeImageNum = IsMouseMove(nX, nY);
+				activeImageNum = GetImageNumAt(nX, nY);
 			}
 			else
 			{
-				activeImageNum = FormerImage(ekeys);
+				activeImageNum = GetNextImageNum(ekeys);
 			}
 
 			if (activeImageNum < 0 || activeImageNum >= m_TotalImages)
@@ -2273,8 +2272,7 @@ namespace Gartavan.ImageKit.Win
 				if (activeImageNum >= m_TotalImages || m_ImageLink[activeImageNum].Picture == null)
 				{
 					m_File = "";
-					Gartavan.ImageKit.Win.ThumbnailEventArgs e0 = new ThumbnailEventArgs("", "", -1, m_TotalImages, new Rectangle());
-					OnSelectFile(e0);
+					OnSelectFile(new ThumbnailEventArgs("", "", -1, m_TotalImages, new Rectangle()));
 					return;
 				}
 			}
@@ -2429,7 +2427,7 @@ namespace Gartavan.ImageKit.Win
 			{
 				return;
 			}
-			int imageNum = IsMouseMove(nX, nY);
+			int imageNum = GetImageNumAt(nX, nY);
 			if (m_AllowDrag && m_StartNumOnClicked >= 0 && m_StartNumOnClicked != imageNum && (m_Buttons & MouseButtons.Left) == MouseButtons.Left)
 			{
 				UpdateSelectImages(m_EndNumOnClicked, false);
@@ -2442,8 +2440,7 @@ namespace Gartavan.ImageKit.Win
 				int i;
 				if (imageNum < 0 || imageNum >= m_TotalImages)
 				{
-					Gartavan.ImageKit.Win.ThumbnailEventArgs e1 = new ThumbnailEventArgs("", "", -1, m_TotalImages, new Rectangle());
-					OnMouseMoveOnThumbnail(e1);
+					OnMouseMoveOnThumbnail(new ThumbnailEventArgs("", "", -1, m_TotalImages, new Rectangle()));
 					return;
 				}
 				if (!RefreshThumbnail(imageNum, false))
@@ -2514,7 +2511,7 @@ namespace Gartavan.ImageKit.Win
 		/// </summary>
 		/// <param name="ns">키 값</param>
 		/// <returns>이미지 번호</returns>
-		private int FormerImage(System.Windows.Forms.Keys ns) {
+		private int GetNextImageNum(System.Windows.Forms.Keys ns) {
 			int imageNum;
 			int x;
 			int y;
@@ -2533,24 +2530,24 @@ namespace Gartavan.ImageKit.Win
 					result = -1;
 					return result;
 			}
-			int ImageIndex = 0;
-			int index2 = 0;
+			int scrollType = 0;
+			int offset = 0;
 			if (m_ScrollDirection == ThumbnailScrollDirection.Vertical)
 			{
 				// Vertical
 				switch (ns)
 				{
 					case System.Windows.Forms.Keys.Left:
-						index2 = -1;
+						offset = -1;
 						break;
 					case System.Windows.Forms.Keys.Right:
-						index2 = 1;
+						offset = 1;
 						break;
 					case System.Windows.Forms.Keys.Up:
-						index2 = -m_XSize;
+						offset = -m_XSize;
 						break;
 					case System.Windows.Forms.Keys.Down:
-						index2 = m_XSize;
+						offset = m_XSize;
 						break;
 				}
 			}
@@ -2560,20 +2557,20 @@ namespace Gartavan.ImageKit.Win
 				switch (ns)
 				{
 					case System.Windows.Forms.Keys.Left:
-						index2 = -m_YSize;
+						offset = -m_YSize;
 						break;
 					case System.Windows.Forms.Keys.Right:
-						index2 = m_YSize;
+						offset = m_YSize;
 						break;
 					case System.Windows.Forms.Keys.Up:
-						index2 = -1;
+						offset = -1;
 						break;
 					case System.Windows.Forms.Keys.Down:
-						index2 = 1;
+						offset = 1;
 						break;
 				}
 			}
-			imageNum = m_ActiveImageNum + index2;
+			imageNum = m_ActiveImageNum + offset;
 			if (imageNum < 0 || imageNum >= m_TotalImages)
 			{
 				result = imageNum;
@@ -2586,19 +2583,19 @@ namespace Gartavan.ImageKit.Win
 				x = (m_ActiveImageNum - m_ArrayStart) % m_XSize;
 				if (y == 0 && m_ArrayStart > 0 && ns == System.Windows.Forms.Keys.Up)
 				{
-					ImageIndex = 1;
+					scrollType = 1;
 				}
 				if (y == 0 && x == 0 && m_ArrayStart > 0 && ns == System.Windows.Forms.Keys.Left)
 				{
-					ImageIndex = 1;
+					scrollType = 1;
 				}
 				if (y == m_YSize - 1 && imageNum < m_TotalImages && ns == System.Windows.Forms.Keys.Down)
 				{
-					ImageIndex = 2;
+					scrollType = 2;
 				}
 				if (y == m_YSize - 1 && x == m_XSize - 1 && imageNum < m_TotalImages && ns == System.Windows.Forms.Keys.Right)
 				{
-					ImageIndex = 2;
+					scrollType = 2;
 				}
 			}
 			else
@@ -2608,35 +2605,35 @@ namespace Gartavan.ImageKit.Win
 				y = (m_ActiveImageNum - m_ArrayStart) % m_YSize;
 				if (x == 0 && m_ArrayStart > 0 && ns == System.Windows.Forms.Keys.Left)
 				{
-					ImageIndex = 3;
+					scrollType = 3;
 				}
 				if (y == 0 && x == 0 && m_ArrayStart > 0 && ns == System.Windows.Forms.Keys.Up)
 				{
-					ImageIndex = 3;
+					scrollType = 3;
 				}
 				if (x == m_XSize - 1 && imageNum < m_TotalImages && ns == System.Windows.Forms.Keys.Right)
 				{
-					ImageIndex = 4;
+					scrollType = 4;
 				}
 				if (y == m_YSize - 1 && x == m_XSize - 1 && imageNum < m_TotalImages && ns == System.Windows.Forms.Keys.Down)
 				{
-					ImageIndex = 4;
+					scrollType = 4;
 				}
 			}
 
-			if (ImageIndex == 1)
+			if (scrollType == 1)
 			{
 				OnVScroll(System.Windows.Forms.ScrollEventType.SmallDecrement, 0);
 			}
-			if (ImageIndex == 2)
+			if (scrollType == 2)
 			{
 				OnVScroll(System.Windows.Forms.ScrollEventType.SmallIncrement, 0);
 			}
-			if (ImageIndex == 3)
+			if (scrollType == 3)
 			{
 				OnHScroll(System.Windows.Forms.ScrollEventType.SmallDecrement, 0);
 			}
-			if (ImageIndex == 4)
+			if (scrollType == 4)
 			{
 				OnHScroll(System.Windows.Forms.ScrollEventType.SmallIncrement, 0);
 			}
@@ -2673,13 +2670,13 @@ namespace Gartavan.ImageKit.Win
 		/// <returns>현재 선택된 이미지의 개수</returns>
 		private int GetSelectCount()
 		{
-			int Return = 0;
+			int count = 0;
 			for (int Cnt = 0; Cnt < m_TotalImages; Cnt++)
 			{
 				if (this.m_ImageLink[Cnt].IsChecked)
-					Return++;
+					count++;
 			}
-			return Return;
+			return count;
 		}
 		/// <summary>
 		/// 선택된 이미지를 지정 위치로 이동
@@ -2690,8 +2687,8 @@ namespace Gartavan.ImageKit.Win
 			{
 				return;
 			}
-			int Cnt, cnt1, cnt2, cnt3;
-			cnt1 = cnt2 = cnt3 = 0;
+			int Cnt, newIndex, checkedCount, oldIndex;
+			newIndex = checkedCount = oldIndex = 0;
 			int StartPoint = -1;
 			ThumbnailItem[] newImageLink = new ThumbnailItem[m_TotalImages];
 			ThumbnailItem[] OldImageLink = new ThumbnailItem[m_TotalImages];
@@ -2700,8 +2697,8 @@ namespace Gartavan.ImageKit.Win
 			{
 				if (this.m_ImageLink[Cnt].IsChecked)
 				{
-					newImageLink[cnt1++] = this.m_ImageLink[Cnt];
-					cnt2++;
+					newImageLink[newIndex++] = this.m_ImageLink[Cnt];
+					checkedCount++;
 					if (StartPoint == -1)
 					{
 						StartPoint = Cnt;
@@ -2709,28 +2706,28 @@ namespace Gartavan.ImageKit.Win
 				}
 				else
 				{
-					OldImageLink[cnt3++] = this.m_ImageLink[Cnt];
+					OldImageLink[oldIndex++] = this.m_ImageLink[Cnt];
 				}
 			}
-			if (StartPoint < index + cnt2)
+			if (StartPoint < index + checkedCount)
 			{
-				index -= cnt2;
+				index -= checkedCount;
 			}
 			if (index < 0)
 			{
 				index = 0;
 			}
 
-			cnt1 = cnt3 = 0;
+			newIndex = oldIndex = 0;
 			for (Cnt = 0; Cnt < m_TotalImages; Cnt++)
 			{
-				if (Cnt >= index && Cnt < index + cnt2)
+				if (Cnt >= index && Cnt < index + checkedCount)
 				{
-					m_ImageLink[Cnt] = newImageLink[cnt1++];
+					m_ImageLink[Cnt] = newImageLink[newIndex++];
 				}
 				else
 				{
-					m_ImageLink[Cnt] = OldImageLink[cnt3++];
+					m_ImageLink[Cnt] = OldImageLink[oldIndex++];
 				}
 			}
 		}
@@ -2749,8 +2746,8 @@ namespace Gartavan.ImageKit.Win
 				this.m_ImageLink[Cnt] = this.m_ImageLink[Cnt - 1];
 			}
 			this.m_ImageLink[index].Picture = null;
+			this.m_ImageLink[index].DirectoryName = "";
 			this.m_ImageLink[index].FileName = "";
-			this.m_ImageLink[index].FilePath = "";
 			this.m_ImageLink[index].Caption = "";
 			this.m_ImageLink[index].Index = 0;
 			this.m_ImageLink[index].IsChecked = false;
@@ -2835,8 +2832,8 @@ namespace Gartavan.ImageKit.Win
 			{
 				for (itemX = 0; itemX < m_XSize; itemX++)
 				{
-					int num3 = GetIndexNum(itemX, itemY);
-					if (num3 < m_TotalImages)
+					int imageNum = GetIndexNum(itemX, itemY);
+					if (imageNum < m_TotalImages)
 					{
 						DrawFrame(uG, itemX, itemY);
 						if (DrawImage(uG, itemX, itemY))
@@ -2891,14 +2888,14 @@ namespace Gartavan.ImageKit.Win
 		/// <param name="color">테두리이 색상</param>
 		/// <param name="rect">테두리의 크기</param>
 		/// <param name="appearance">테두리 유형</param>
-		/// <param name="m_BorderVisible">테두리 표시 여부</param>
-		private void CreateFrame(Graphics g, System.Drawing.Color color, Rectangle rect, ThumbnailAppearance appearance, bool m_BorderVisible)
+		/// <param name="borderVisible">테두리 표시 여부</param>
+		private void CreateFrame(Graphics g, System.Drawing.Color color, Rectangle rect, ThumbnailAppearance appearance, bool borderVisible)
 		{
 			using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
 			{
 				g.FillRectangle(brush, rect);
 			}
-			CreateFrame(g, rect, appearance, m_BorderVisible);
+			CreateFrame(g, rect, appearance, borderVisible);
 		}
 		/// <summary>
 		/// 이미지에 대한 버튼을 그려냄
@@ -2906,8 +2903,8 @@ namespace Gartavan.ImageKit.Win
 		/// <param name="g">graphics</param>
 		/// <param name="bounds">버튼의 크기(버튼이 들어갈 프레임의 크기)</param>
 		/// <param name="Up">Up버튼의 그림 表示여부</param>
-		/// <param name="m_ButtonsVisible">그림 表示여부</param>
-		private void CreateButton(Graphics g, Rectangle bounds, bool Up, bool m_ButtonsVisible)
+		/// <param name="buttonsVisible">그림 表示여부</param>
+		private void CreateButton(Graphics g, Rectangle bounds, bool Up, bool buttonsVisible)
 		{
 			System.Drawing.Image image;
 			System.Drawing.Color color;
@@ -2923,7 +2920,7 @@ namespace Gartavan.ImageKit.Win
 				color = m_ArrowColorUp;
 			}
 
-			if (m_ButtonsVisible)
+			if (buttonsVisible)
 			{
 				System.Drawing.SolidBrush myBrush = new System.Drawing.SolidBrush(color);
 				try
@@ -2933,7 +2930,7 @@ namespace Gartavan.ImageKit.Win
 				finally
 				{
 					if (myBrush != null)
-						((System.IDisposable)myBrush).Dispose();
+						myBrush.Dispose();
 				}
 			}
 			if (image == null)
@@ -2949,7 +2946,7 @@ namespace Gartavan.ImageKit.Win
 			finally
 			{
 				if (bmap != null)
-					((System.IDisposable)bmap).Dispose();
+					bmap.Dispose();
 			}
 		}
 		/// <summary>
@@ -3334,7 +3331,7 @@ namespace Gartavan.ImageKit.Win
 		/// <param name="x">마우스 X 좌표</param>
 		/// <param name="y">마우스 Y 좌표</param>
 		/// <returns>이미지 번호</returns>
-		private int IsMouseMove(int x, int y)
+		private int GetImageNumAt(int x, int y)
 		{
 			int result = -1;
 			int xCount;
@@ -3343,15 +3340,15 @@ namespace Gartavan.ImageKit.Win
 
 			int yCount = 0;
 			xCount = 0;
-			for (int Number = 0; Number < m_YSize; Number++)
+			for (int row = 0; row < m_YSize; row++)
 			{
-				for (int Loop = 0; Loop < m_XSize; Loop++)
+				for (int column = 0; column < m_XSize; column++)
 				{
-					int State = Number * m_XSize + Loop;
-					if ((((x >= m_PictureBox[State].Left) && (x <= m_PictureBox[State].Width)) && (y >= m_PictureBox[State].Top)) && (y <= m_PictureBox[State].Height))
+					int boxIndex = row * m_XSize + column;
+					if ((((x >= m_PictureBox[boxIndex].Left) && (x <= m_PictureBox[boxIndex].Width)) && (y >= m_PictureBox[boxIndex].Top)) && (y <= m_PictureBox[boxIndex].Height))
 					{
-						xCount = Loop;
-						yCount = Number;
+						xCount = column;
+						yCount = row;
 						result = 1;
 						break;
 					}
@@ -3561,15 +3558,15 @@ namespace Gartavan.ImageKit.Win
 		/// </summary>
 		private bool RewriteBinary()
 		{
-			bool Return = false;
+			bool result = false;
 			if (m_ThumbnailFile == null || m_ThumbnailFile.Length < 1)
 			{
-				return Return;
+				return result;
 			}
 			if (m_TotalImages < 1)
 			{
 				System.IO.File.Delete(m_ThumbnailFile);
-				return Return;
+				return result;
 			}
 
 			long chk_pos;
@@ -3590,8 +3587,8 @@ namespace Gartavan.ImageKit.Win
 				SortEntry bFoot;
 				bFoot = new SortEntry();
 				temp = System.Text.Encoding.Unicode.GetBytes(LicenseStrings.ReadSegmentAt198());
-				bFoot.Id = temp.Length;
-				strm = BitConverter.GetBytes(bFoot.Id);
+				bFoot.HeaderLength = temp.Length;
+				strm = BitConverter.GetBytes(bFoot.HeaderLength);
 				fs.Write(strm, 0, strm.Length);
 				chk_pos = strm.Length;
 				fs.Write(temp, 0, temp.Length);
@@ -3603,40 +3600,40 @@ namespace Gartavan.ImageKit.Win
 					chk_pos += temp.Length;
 					CachedThumbnail bContent;
 					bContent = new CachedThumbnail();
-					Return = true;
+					result = true;
 					for (int Index = 0; Index < m_TotalImages; Index++)
 					{
+						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].DirectoryName);
+						bContent.DirectoryNameLength = temp.Length;
+						strm = BitConverter.GetBytes(bContent.DirectoryNameLength);
+						fs.Write(strm, 0, strm.Length);
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.DirectoryNameLength))
+						{
+							result = false;
+							break;
+						}
+						chk_pos = fs.Position;
+						fs.Write(temp, 0, bContent.DirectoryNameLength);
+						if (fs.Position - chk_pos != bContent.DirectoryNameLength)
+						{
+							result = false;
+							break;
+						}
+						chk_pos = fs.Position;
 						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FileName);
-						bContent.Index = temp.Length;
-						strm = BitConverter.GetBytes(bContent.Index);
+						bContent.FileNameLength = temp.Length;
+						strm = BitConverter.GetBytes(bContent.FileNameLength);
 						fs.Write(strm, 0, strm.Length);
-						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Index))
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.FileNameLength))
 						{
-							Return = false;
+							result = false;
 							break;
 						}
 						chk_pos = fs.Position;
-						fs.Write(temp, 0, bContent.Index);
-						if (fs.Position - chk_pos != bContent.Index)
+						fs.Write(temp, 0, bContent.FileNameLength);
+						if (fs.Position - chk_pos != bContent.FileNameLength)
 						{
-							Return = false;
-							break;
-						}
-						chk_pos = fs.Position;
-						temp = System.Text.Encoding.Unicode.GetBytes(m_ImageLink[Index].FilePath);
-						bContent.Width = temp.Length;
-						strm = BitConverter.GetBytes(bContent.Width);
-						fs.Write(strm, 0, strm.Length);
-						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Width))
-						{
-							Return = false;
-							break;
-						}
-						chk_pos = fs.Position;
-						fs.Write(temp, 0, bContent.Width);
-						if (fs.Position - chk_pos != bContent.Width)
-						{
-							Return = false;
+							result = false;
 							break;
 						}
 						chk_pos = fs.Position;
@@ -3645,13 +3642,13 @@ namespace Gartavan.ImageKit.Win
 
 						if (fs.Position - chk_pos != 28)
 						{
-							Return = false;
+							result = false;
 							break;
 						}
 						chk_pos = fs.Position;
 						temp = BitConverter.GetBytes(m_ImageLink[Index].Index);
-						fs.Write(temp, 0, Marshal.SizeOf(bContent.Height));
-						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Height))
+						fs.Write(temp, 0, Marshal.SizeOf(bContent.Page));
+						if (fs.Position - chk_pos != Marshal.SizeOf(bContent.Page))
 						{
 							break;
 						}
@@ -3670,7 +3667,7 @@ namespace Gartavan.ImageKit.Win
 							fs.Write(temp, 0, bContent.ByteCount);
 							if (((fs.Position - chk_pos) != bContent.ByteCount))
 							{
-								Return = false;
+								result = false;
 								break;
 							}
 							chk_pos = fs.Position;
@@ -3682,7 +3679,7 @@ namespace Gartavan.ImageKit.Win
 			{
 				fs.Close();
 			}
-			return Return;
+			return result;
 		}
 		/// <summary>
 		/// 대상 확장자의 이미지 파일인지 확인

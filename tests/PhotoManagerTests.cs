@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Google.Apis.Drive.v3;
 using Google.Apis.Services;
 using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
 using PMCNTGD;
 using Xunit;
 
@@ -13,17 +14,19 @@ namespace Tests
     public class PhotoManagerTests : IDisposable
     {
         readonly string drive = Support.NewFolder();
+        readonly DriveServer.DriveServer server;
 
         public PhotoManagerTests()
         {
-            Environment.SetEnvironmentVariable("DRIVE_STANDIN_DIR", drive);
-            mdlAppCommon.service = new DriveService(new BaseClientService.Initializer());
+            string url = Support.FreeUrl();
+            server = new DriveServer.DriveServer(url, drive);
+            mdlAppCommon.service = new DriveService(new BaseClientService.Initializer { BaseUri = url + "drive/v3/" });
         }
 
         public void Dispose()
         {
             mdlAppCommon.service = null;
-            Environment.SetEnvironmentVariable("DRIVE_STANDIN_DIR", null);
+            server.Dispose();
         }
 
         static string NewDataFolder(string name)
@@ -51,9 +54,10 @@ namespace Tests
             File.WriteAllText(file, "first");
             Assert.True(mdlUploadKojiInfo.UploadGoogleDrive(file, "parent-1"));
             var stored = mdlAppCommon.GetDriveFiles("name = 'data.zip'").Single();
-            Assert.Equal("PM15アップロード", stored.Description);
-            Assert.Equal("application/zip", stored.MimeType);
-            Assert.Equal(new[] { "parent-1" }, stored.Parents);
+            var meta = JObject.Parse(File.ReadAllText(Path.Combine(drive, stored.Id + ".json")));
+            Assert.Equal("PM15アップロード", (string)meta["description"]);
+            Assert.Equal("application/zip", (string)meta["mimeType"]);
+            Assert.Equal(new[] { "parent-1" }, meta["parents"].Values<string>());
 
             File.WriteAllText(file, "second");
             Assert.True(mdlUploadKojiInfo.UpDateGoogleDrive(file, stored.Id));

@@ -2,6 +2,7 @@ using Google.Apis.Auth.OAuth2;
 using Google.Apis.Drive.v3;
 using Google.Apis.Drive.v3.Data;
 using Google.Apis.Services;
+using Google.Apis.Upload;
 using Google.Apis.Util.Store;
 using System.Collections.Generic;
 using System.IO;
@@ -31,7 +32,8 @@ namespace PMCNTGD
 					using (var stream = new FileStream(sltFileName, FileMode.Open, FileAccess.Read))
 					{
 						var request = mdlAppCommon.service.Files.Create(fileMetadata, stream, mimeType);
-						request.Upload();
+						if (request.Upload().Status != UploadStatus.Completed)
+							return false;
 					}
 					return true;
 				}
@@ -59,7 +61,8 @@ namespace PMCNTGD
 					using (var stream = new FileStream(sltFileName, FileMode.Open, FileAccess.Read))
 					{
 						var request = mdlAppCommon.service.Files.Update(fileMetadata, id, stream, mimeType);
-						request.Upload();
+						if (request.Upload().Status != UploadStatus.Completed)
+							return false;
 					}
 					return true;
 				}

@@ -37,11 +37,15 @@ namespace PMCNTGD
 						CancellationToken.None,
 						new FileDataStore(TOKEN_FOLDER)).Result;
 				}
-				service = new DriveService(new BaseClientService.Initializer
+				var initializer = new BaseClientService.Initializer
 				{
 					HttpClientInitializer = credential,
 					ApplicationName = mdlPMApp.AppTitle,
-				});
+				};
+				// 設定ファイルの DriveBaseUri があれば GoogleDrive サーバーを置き換える
+				if (!string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["DriveBaseUri"]))
+					initializer.BaseUri = System.Configuration.ConfigurationManager.AppSettings["DriveBaseUri"];
+				service = new DriveService(initializer);
 			}
 			catch (Exception)
 			{
@@ -56,6 +60,7 @@ namespace PMCNTGD
 				return new List<Google.Apis.Drive.v3.Data.File>();
 			var request = service.Files.List();
 			request.Q = q + " and trashed = false";
+			request.Fields = "files(id, name, modifiedTime)";
 			return request.Execute().Files;
 		}
 

@@ -94,7 +94,7 @@ namespace DriveServer
 
 		JObject Read(string id)
 		{
-			if (id.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || !File.Exists(MetaPath(id)))
+			if (!File.Exists(MetaPath(id)))
 				throw new FileNotFoundException(id);
 			return JObject.Parse(File.ReadAllText(MetaPath(id)));
 		}
@@ -106,17 +106,25 @@ namespace DriveServer
 			if (!string.IsNullOrEmpty(q))
 			{
 				foreach (string clause in q.Split(new[] { " and " }, StringSplitOptions.None))
-					files = files.Where(Clause(clause)).ToList();
+					files = files.Where(Clause(clause));
 			}
-			string[] keys = { "kind", "id", "name", "mimeType" };
+			string[] keys = DefaultFields;
 			Match m = Regex.Match(fields ?? "", @"files\(([^)]*)\)");
 			if (m.Success)
 				keys = m.Groups[1].Value.Split(',').Select(k => k.Trim()).ToArray();
 			var list = new JObject();
 			if (fields == null)
 				list["kind"] = "drive#fileList";
-			list["files"] = new JArray(files.OrderBy(f => (string)f["name"]).Select(f => new JObject(f.Properties().Where(p => keys.Contains(p.Name) || keys.Contains("*")))));
+			list["files"] = new JArray(files.OrderBy(f => (string)f["name"]).Select(f => Pick(f, keys)));
 			Json(c, 200, list);
+		}
+
+		//Drive が fields の指定なしに返す項目
+		static readonly string[] DefaultFields = { "kind", "id", "name", "mimeType" };
+
+		static JObject Pick(JObject file, string[] keys)
+		{
+			return new JObject(file.Properties().Where(p => keys.Contains(p.Name) || keys.Contains("*")));
 		}
 
 		//***** q の一つの条件：name = '…', mimeType = '…', '…' in parents, trashed = false *****
@@ -174,7 +182,6 @@ namespace DriveServer
 				meta["mimeType"] = c.Request.Headers["X-Upload-Content-Type"] ?? "application/octet-stream";
 			string uploadId = Guid.NewGuid().ToString("N");
 			sessions[uploadId] = meta;
-			File.Delete(Path.Combine(folder, uploadId + ".part"));
 			c.Response.AddHeader("Location", c.Request.Url.GetLeftPart(UriPartial.Path) + "?uploadType=resumable&upload_id=" + uploadId);
 		}
 
@@ -210,7 +217,7 @@ namespace DriveServer
 			File.Copy(part, Path.Combine(folder, id), true);
 			File.Delete(part);
 			File.WriteAllText(MetaPath(id), meta.ToString(Formatting.None));
-			Json(c, 200, new JObject(meta.Properties().Where(p => p.Name == "kind" || p.Name == "id" || p.Name == "name" || p.Name == "mimeType")));
+			Json(c, 200, Pick(meta, DefaultFields));
 		}
 
 		static void Error(HttpListenerContext c, int code, string message)

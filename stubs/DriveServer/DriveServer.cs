@@ -96,7 +96,7 @@ namespace DriveServer
 		{
 			if (!File.Exists(MetaPath(id)))
 				throw new FileNotFoundException(id);
-			return JObject.Parse(File.ReadAllText(MetaPath(id)));
+			return JsonConvert.DeserializeObject<JObject>(File.ReadAllText(MetaPath(id)), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 		}
 
 		//***** 一覧：q の条件（and でつないだもの）に合うファイル、fields の files(...) の項目だけ *****
